@@ -18,7 +18,7 @@ namespace Allalia.Json
             // untagged.
             if (obj == null)
             {
-                node.Tag = new JValue("1");
+                node.Tag = JValue.CreateNull();
                 return node;
             }
 
