@@ -14,7 +14,7 @@ namespace Allalia.Json.Tests
             var doc = (JObject)JsonConvert.DeserializeObject("{\"s\":\"x\",\"a\":1,\"n\":null,\"b\":[2,{\"c\":true},[3]]}");
             TreeNode root = new Node().FromJson("root", doc);
 
-            TreeNode[] nodes = All(root).ToArray();
+            TreeNode[] nodes = All(root);
             Assert.Equal(new[] { "root", "s: x", "a: 1", "n: ", "b[]", "2", "object", "c: True", "[]", "3" },
                 nodes.Select(n => n.Text));
             Assert.Equal(new JToken[] { doc, doc["s"], doc["a"], doc["n"], doc["b"], doc["b"][0], doc["b"][1],
