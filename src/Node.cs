@@ -37,7 +37,7 @@ namespace Allalia.Json
                     //  "value1",
                     //  "value2"
                     //]
-                    string valueStr = jValObj.Parent.GetType().Name == nameof(JArray)
+                    string valueStr = jValObj.Parent?.GetType().Name == nameof(JArray)
                                 ? jValObj.ToString(CultureInfo.InvariantCulture)
                                 : ": " + (jValObj ?? (object)"").ToString();
                     node.Text = propertyStr + valueStr;

@@ -19,6 +19,8 @@ namespace Allalia.Json.Tests
                 nodes.Select(n => n.Text));
             Assert.Equal(new JToken[] { doc, doc["s"], doc["a"], doc["n"], doc["b"], doc["b"][0], doc["b"][1],
                 doc["b"][1]["c"], doc["b"][2], doc["b"][2][0] }, nodes.Select(n => n.Tag));
+
+            Assert.Equal("doc: 5", new Node().FromJson("doc", JToken.Parse("5")).Text);
         }
 
         [Fact]
