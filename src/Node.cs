@@ -39,7 +39,7 @@ namespace Allalia.Json
                     //]
                     string valueStr = jValObj.Parent?.GetType().Name == nameof(JArray)
                                 ? jValObj.ToString(CultureInfo.InvariantCulture)
-                                : ": " + (jValObj ?? (object)"").ToString();
+                                : ": " + jValObj.ToString();
                     node.Text = propertyStr + valueStr;
                     node.Tag = jValObj;
                     break;
